@@ -181,6 +181,7 @@ public class char_create_buttons:MonoBehaviour
   }
 
   private void setHeroMove() {
+    heroMove.Clear ();
     heroMove.Add ("回　買い物をした！");
     heroMove.Add ("回　転んだ！");
     heroMove.Add ("回　壺を割った！");
