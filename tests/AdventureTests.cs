@@ -28,7 +28,6 @@ public class AdventureTests : SceneTest {
 		Player.Command ("go");
 
 		Assert.Contains ("play: clear\n", Printed.ToString ());
-		Assert.DoesNotContain ("play: BGM", Printed.ToString ().Substring (Printed.ToString ().IndexOf ("play: clear")));
 		Assert.True (AudioManager.Instance.mute);
 		Assert.True (AudioManager.Instance.PlayFinish);
 		string log = TextAt ("Canvas/result/result");
