@@ -7,10 +7,6 @@ using Xunit;
 
 public class AdventureTests : SceneTest {
 
-	static string Bar () {
-		return string.Join (" ", new[] { "BonusMax", "BonusMin", "Heros", "Max" }.Select (name => TextAt ("Canvas/bar/" + name)));
-	}
-
 	static float PanelX () {
 		return GameObject.Find ("Canvas/result").transform.localPosition.x;
 	}
@@ -90,12 +86,7 @@ public class AdventureTests : SceneTest {
 
 	[Fact]
 	public void ResetWritesTheDefaultsForTheNextStartAndKeepsMaxAndAddBonus () {
-		PlayerPrefs.SetInt ("DiceMax", 9);
-		PlayerPrefs.SetInt ("DiceCount", 5);
-		PlayerPrefs.SetInt ("AddBonus", 2);
-		PlayerPrefs.SetInt ("Heros", 4);
-		PlayerPrefs.SetInt ("MAX", 30);
-		Restart ();
+		StartWithSaved (9, 5, 2, 4, 30);
 
 		Player.Command ("reset");
 		Assert.Equal ("47 5 4 30", Bar ());

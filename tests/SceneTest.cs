@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -24,6 +25,16 @@ public abstract class SceneTest : IDisposable {
 		Player.Load ();
 	}
 
+	// Keeps these values as an earlier game would have saved them, and starts again.
+	protected static void StartWithSaved (int diceMax, int diceCount, int addBonus, int heros, int max) {
+		PlayerPrefs.SetInt ("DiceMax", diceMax);
+		PlayerPrefs.SetInt ("DiceCount", diceCount);
+		PlayerPrefs.SetInt ("AddBonus", addBonus);
+		PlayerPrefs.SetInt ("Heros", heros);
+		PlayerPrefs.SetInt ("MAX", max);
+		Restart ();
+	}
+
 	// Quits, which saves PlayerPrefs, and starts again.
 	protected static void Restart () {
 		PlayerPrefs.Save ();
@@ -32,6 +43,11 @@ public abstract class SceneTest : IDisposable {
 
 	protected static string TextAt (string path) {
 		return GameObject.Find (path).GetComponent<Text> ().text;
+	}
+
+	// BonusMax, BonusMin, Heros and Max, as the bar shows them.
+	protected static string Bar () {
+		return string.Join (" ", new[] { "BonusMax", "BonusMin", "Heros", "Max" }.Select (name => TextAt ("Canvas/bar/" + name)));
 	}
 
 	public void Dispose () {
