@@ -73,7 +73,7 @@ public class AdventureTests : SceneTest {
 	[Fact]
 	public void RetPlaysReturnStartsATrackUnmutesHidesThePanelAndRollsANewHero () {
 		Player.Command ("go");
-		GameObject.Find ("Canvas/Status/Name").GetComponent<Text> ().text = "old";
+		Script<Text> ("Canvas/Status/Name").text = "old";
 		Printed.GetStringBuilder ().Clear ();
 
 		Player.Command ("ret");

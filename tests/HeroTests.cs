@@ -8,10 +8,6 @@ using Xunit;
 
 public class HeroTests : SceneTest {
 
-	static T Script<T> (string path) where T : class {
-		return GameObject.Find (path).GetComponent<T> ();
-	}
-
 	static Image Layer (string part) {
 		return Script<Image> ("Canvas/Job/char/" + part);
 	}
@@ -66,8 +62,8 @@ public class HeroTests : SceneTest {
 
 	[Fact]
 	public void ReCharPlaysCancelThenRollsThePictureAndThenTheStatus () {
-		GameObject.Find ("Canvas/Equip/Text").GetComponent<Text> ().text = "old";
-		GameObject.Find ("Canvas/Status/Name").GetComponent<Text> ().text = "old";
+		Script<Text> ("Canvas/Equip/Text").text = "old";
+		Script<Text> ("Canvas/Status/Name").text = "old";
 		General.BonusMax = 0;
 
 		Player.Command ("re_char");
@@ -80,7 +76,7 @@ public class HeroTests : SceneTest {
 
 	[Fact]
 	public void LimitBreakIsAppendedOnlyWhenTheBonusExceedsBonusMax () {
-		GameObject.Find ("Canvas/Equip/Text").GetComponent<Text> ().text = "E:布の服\n";
+		Script<Text> ("Canvas/Equip/Text").text = "E:布の服\n";
 		General.BonusMax = 0;
 		Script<create_status> ("Canvas/Status").createState ();
 		Assert.Equal ("E:布の服\nE:限界突破", TextAt ("Canvas/Equip/Text"));

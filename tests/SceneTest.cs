@@ -41,8 +41,13 @@ public abstract class SceneTest : IDisposable {
 		Player.Load ();
 	}
 
+	// The component of that type on the object at that path in the scene.
+	protected static T Script<T> (string path) where T : class {
+		return GameObject.Find (path).GetComponent<T> ();
+	}
+
 	protected static string TextAt (string path) {
-		return GameObject.Find (path).GetComponent<Text> ().text;
+		return Script<Text> (path).text;
 	}
 
 	// BonusMax, BonusMin, Heros and Max, as the bar shows them.

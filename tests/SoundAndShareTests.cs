@@ -18,7 +18,7 @@ public class SoundAndShareTests : SceneTest {
 
 	[Fact]
 	public void MusicStartsATrackAndAnotherOnceItHasEnded () {
-		string[] tracks = (string[])typeof (char_create_buttons).GetField ("bgmname", BindingFlags.NonPublic | BindingFlags.Instance).GetValue (GameObject.Find ("buttons").GetComponent<char_create_buttons> ());
+		string[] tracks = (string[])typeof (char_create_buttons).GetField ("bgmname", BindingFlags.NonPublic | BindingFlags.Instance).GetValue (Script<char_create_buttons> ("buttons"));
 		Player.Command ("");
 		Assert.Single (Played ());
 
