@@ -66,6 +66,7 @@ public class charctor_create : MonoBehaviour {
 
 	public	void Charctor_Create(){
 		int rand_num;
+		int add_num;
 
 		string item_name = string.Empty;
 
@@ -102,10 +103,10 @@ public class charctor_create : MonoBehaviour {
 			base.gameObject.transform.FindChild("add").GetComponent<Image>().sprite=fs_add[rand_num];
 			base.gameObject.transform.FindChild("add").GetComponent<Image>().enabled = true;
 			item_name += "E:"+fs_add[rand_num].name + "\n";
-			if(System.Array.IndexOf( fs_add_add,fs_add+"$" ) >= 0){
-				// The overlay reuses the parent's index, so the overlay arrays must line up with
-				// their parent arrays by index.
-				base.gameObject.transform.FindChild("add/add").GetComponent<Image>().sprite=fs_add_add[rand_num];
+			// The overlay is the sprite named after the part with a "$" after it.
+			add_num = System.Array.FindIndex( fs_add_add, s => s.name == fs_add[rand_num].name+"$" );
+			if(add_num >= 0){
+				base.gameObject.transform.FindChild("add/add").GetComponent<Image>().sprite=fs_add_add[add_num];
 				base.gameObject.transform.FindChild("add/add").GetComponent<Image>().enabled = true;
 			}else{
 				// Hides an overlay left from an earlier roll when the new part has none.
@@ -113,7 +114,9 @@ public class charctor_create : MonoBehaviour {
 					base.gameObject.transform.FindChild("add/add").GetComponent<Image>().enabled = false;
 			}
 		}else{
+			// The overlay is an Image of its own, so it is hidden with its part.
 			base.gameObject.transform.FindChild("add").GetComponent<Image>().enabled = false;
+			base.gameObject.transform.FindChild("add/add").GetComponent<Image>().enabled = false;
 		}
 		
 		//===============head===============
@@ -121,8 +124,9 @@ public class charctor_create : MonoBehaviour {
 		// Head and ware have no chance check, so every hero always wears one of each.
 		base.gameObject.transform.FindChild("head").GetComponent<Image>().sprite=fs_head[rand_num];
 		item_name += "E:"+fs_head[rand_num].name + "\n";
-		if(System.Array.IndexOf( fs_head_add,fs_head+"$" ) >= 0){
-			base.gameObject.transform.FindChild("head/add").GetComponent<Image>().sprite=fs_head_add[rand_num];
+		add_num = System.Array.FindIndex( fs_head_add, s => s.name == fs_head[rand_num].name+"$" );
+		if(add_num >= 0){
+			base.gameObject.transform.FindChild("head/add").GetComponent<Image>().sprite=fs_head_add[add_num];
 			base.gameObject.transform.FindChild("head/add").GetComponent<Image>().enabled = true;
 		}else{
 			if(base.gameObject.transform.FindChild("head/add").GetComponent<Image>().enabled)
@@ -136,8 +140,9 @@ public class charctor_create : MonoBehaviour {
 			base.gameObject.transform.FindChild("head_acce").GetComponent<Image>().enabled = true;
 			base.gameObject.transform.FindChild("head_acce").GetComponent<Image>().sprite=fs_head_acce[rand_num];
 			item_name += "E:"+fs_head_acce[rand_num].name + "\n";
-			if(System.Array.IndexOf( fs_head_acce_add,fs_head_acce+"$" ) >= 0){
-				base.gameObject.transform.FindChild("head_acce/add").GetComponent<Image>().sprite=fs_head_acce_add[rand_num];
+			add_num = System.Array.FindIndex( fs_head_acce_add, s => s.name == fs_head_acce[rand_num].name+"$" );
+			if(add_num >= 0){
+				base.gameObject.transform.FindChild("head_acce/add").GetComponent<Image>().sprite=fs_head_acce_add[add_num];
 				base.gameObject.transform.FindChild("head_acce/add").GetComponent<Image>().enabled = true;
 			}else{
 				if(base.gameObject.transform.FindChild("head_acce/add").GetComponent<Image>().enabled)
@@ -145,6 +150,7 @@ public class charctor_create : MonoBehaviour {
 			}
 		}else{
 			base.gameObject.transform.FindChild("head_acce").GetComponent<Image>().enabled = false;
+			base.gameObject.transform.FindChild("head_acce/add").GetComponent<Image>().enabled = false;
 		}
 		
 		//===============acce===============
@@ -154,8 +160,9 @@ public class charctor_create : MonoBehaviour {
 			base.gameObject.transform.FindChild("acce").GetComponent<Image>().sprite=fs_acce[rand_num];
 			base.gameObject.transform.FindChild("acce").GetComponent<Image>().enabled = true;
 			item_name += "E:"+fs_acce[rand_num].name + "\n";
-			if(System.Array.IndexOf( fs_acce_add,fs_acce+"$" ) >= 0){
-				base.gameObject.transform.FindChild("acce/add").GetComponent<Image>().sprite=fs_acce_add[rand_num];
+			add_num = System.Array.FindIndex( fs_acce_add, s => s.name == fs_acce[rand_num].name+"$" );
+			if(add_num >= 0){
+				base.gameObject.transform.FindChild("acce/add").GetComponent<Image>().sprite=fs_acce_add[add_num];
 				base.gameObject.transform.FindChild("acce/add").GetComponent<Image>().enabled = true;
 			}else{
 				if(base.gameObject.transform.FindChild("acce/add").GetComponent<Image>().enabled)
@@ -163,6 +170,7 @@ public class charctor_create : MonoBehaviour {
 			}
 		}else{
 			base.gameObject.transform.FindChild("acce").GetComponent<Image>().enabled = false;
+			base.gameObject.transform.FindChild("acce/add").GetComponent<Image>().enabled = false;
 		}
 
 		// The text lists the gender line first, then one "E:" line for each part that was actually

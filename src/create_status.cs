@@ -266,7 +266,7 @@ public class create_status : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The picked entry is removed, so one run never draws the same slot twice.
+	/// Every entry of the picked name is removed, so one run never draws the same name twice.
 	/// </summary>
 	private string getStatusName() {
 
@@ -276,7 +276,7 @@ public class create_status : MonoBehaviour {
 
 		status = statusName [t];
 
-		statusName.RemoveAt (t);
+		statusName.RemoveAll (name => name == status);
 
 		return status;
 

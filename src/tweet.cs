@@ -30,13 +30,15 @@ public class tweet : MonoBehaviour
 
     IEnumerator WaitSS(int type)
     {
+        // The earlier share's file goes first, so the loop below waits for this screenshot.
+        System.IO.File.Delete(imagePath);
         Application.CaptureScreenshot("image.png");
         Debug.Log("path;" + Application.streamingAssetsPath);
 
         long filesize = 0;
 
-        // Polls once per frame until the screenshot file exists with a nonzero length, so sharing
-        // never starts on a missing or empty image.
+        // Polls once per frame until the new screenshot file exists with a nonzero length, so
+        // sharing never starts on a missing, empty or earlier image.
         while (filesize == 0)
         {
             yield return null;

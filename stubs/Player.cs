@@ -31,7 +31,7 @@ public static class Player {
 		foreach (string part in new[] { "base", "eye", "ware", "add", "head", "head_acce", "acce" }) {
 			GameObject layer = Child (picture, part);
 			layer.AddComponent<Image> ();
-			// The overlay folders are empty, so the overlays start hidden.
+			// The overlays start hidden, until a part with one is rolled.
 			if (part == "add" || part == "head" || part == "head_acce" || part == "acce")
 				Child (layer, "add").AddComponent<Image> ().enabled = false;
 		}

@@ -23,11 +23,11 @@ public class iTween {
 }
 
 public static class SocialConnector {
-	// Prints what the share sheet would be handed.
+	// Prints what the share sheet would be handed, with the size of the image it would read.
 	public static void Share (string text, string url, string textureUrl) {
 		System.Console.WriteLine ("share text: " + text);
 		System.Console.WriteLine ("share url: " + url);
-		System.Console.WriteLine ("share image: " + textureUrl);
+		System.Console.WriteLine ("share image: " + textureUrl + " (" + new System.IO.FileInfo (textureUrl).Length + " bytes)");
 	}
 }
 

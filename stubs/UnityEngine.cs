@@ -268,7 +268,6 @@ namespace UnityEngine {
 		}
 
 		public static void Save () {
-			Directory.CreateDirectory (Application.persistentDataPath);
 			File.WriteAllLines (FilePath, Prefs.Select (pref => pref.Key + "\t" + pref.Value));
 		}
 
@@ -285,11 +284,14 @@ namespace UnityEngine {
 	}
 
 	public static class Application {
-		// PERSISTENT_DATA_PATH moves it, so that tests and tries can use a temporary folder.
+		static string screenshot;
+
+		// PERSISTENT_DATA_PATH moves it, so that tests and tries can use a temporary folder. As in
+		// Unity, the folder is there once asked for.
 		public static string persistentDataPath {
 			get {
-				return Environment.GetEnvironmentVariable ("PERSISTENT_DATA_PATH")
-					?? Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), "hero-roller");
+				return Directory.CreateDirectory (Environment.GetEnvironmentVariable ("PERSISTENT_DATA_PATH")
+					?? Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), "hero-roller")).FullName;
 			}
 		}
 
@@ -297,15 +299,21 @@ namespace UnityEngine {
 			get { return Path.Combine (AppContext.BaseDirectory, "StreamingAssets"); }
 		}
 
-		// The renderer is not rebuilt, so the screenshot is a blank 1x1 PNG.
+		// As in Unity, the file is written at the end of the frame. The renderer is not rebuilt, so
+		// the screenshot is a blank 1x1 PNG.
 		public static void CaptureScreenshot (string filename) {
-			Directory.CreateDirectory (persistentDataPath);
-			File.WriteAllBytes (Path.Combine (persistentDataPath, filename), Convert.FromBase64String ("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAAC0lEQVR4nGNgAAIAAAUAAXpeqz8AAAAASUVORK5CYII="));
+			screenshot = Path.Combine (persistentDataPath, filename);
+		}
+
+		internal static void WriteScreenshot () {
+			if (screenshot != null)
+				File.WriteAllBytes (screenshot, Convert.FromBase64String ("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAAC0lEQVR4nGNgAAIAAAUAAXpeqz8AAAAASUVORK5CYII="));
+			screenshot = null;
 		}
 	}
 
-	// The frame loop as Unity runs it: Start once before a script's first Update, then Update and
-	// the coroutine steps once a frame.
+	// The frame loop as Unity runs it: Start once before a script's first Update, then Update, the
+	// coroutine steps and the end of the frame once a frame.
 	public static class PlayerLoop {
 		static List<MonoBehaviour> behaviours = new List<MonoBehaviour> ();
 		internal static List<IEnumerator> coroutines = new List<IEnumerator> ();
@@ -331,6 +339,7 @@ namespace UnityEngine {
 			foreach (IEnumerator routine in coroutines.ToArray ())
 				if (!routine.MoveNext ())
 					coroutines.Remove (routine);
+			Application.WriteScreenshot ();
 		}
 
 		// Destroys the scene and forgets unsaved PlayerPrefs, as quitting and starting again does.

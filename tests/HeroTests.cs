@@ -21,7 +21,7 @@ public class HeroTests : SceneTest {
 	}
 
 	[Fact]
-	public void PictureAlwaysWearsBaseWareAndHeadAndTheRestAboutOneRollInFive () {
+	public void PictureAlwaysWearsBaseWareAndHeadAndTheRestAboutOneRollInFiveEachWithItsOverlay () {
 		string[] parts = { "eye", "ware", "add", "head", "head_acce", "acce" };
 		Dictionary<string, int> shown = parts.ToDictionary (part => part, part => 0);
 		for (int roll = 0; roll < 500; roll++) {
@@ -34,6 +34,12 @@ public class HeroTests : SceneTest {
 				equip += "E:" + Layer (part).sprite.name + "\n";
 			}
 			Assert.Equal (equip, TextAt ("Canvas/Equip/Text"));
+			// Every placeholder part has an overlay, named after it with "$" after it.
+			foreach (string part in new[] { "add", "head", "head_acce", "acce" }) {
+				Assert.Equal (Layer (part).enabled, Layer (part + "/add").enabled);
+				if (Layer (part).enabled)
+					Assert.Equal (Layer (part).sprite.name + "$", Layer (part + "/add").sprite.name);
+			}
 		}
 		Assert.Equal (500, shown["ware"]);
 		Assert.Equal (500, shown["head"]);
@@ -49,8 +55,7 @@ public class HeroTests : SceneTest {
 			string[] stats;
 			int shown = RollStatus (out stats);
 			Assert.InRange (stats.Length, 5, 10);
-			// The list holds these two twice; every other stat shows at most once.
-			Assert.All (stats.GroupBy (stat => stat).Where (same => same.Count () > 1), same => Assert.Contains (same.Key, new[] { "意識の高さ", "女子力" }));
+			Assert.Equal (stats.Length, stats.Distinct ().Count ());
 			Assert.Equal (stats.Length, TextAt ("Canvas/Status/Num").Split (new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select (int.Parse).Count ());
 			Assert.True (shown >= General.DiceCount + General.AddBonus);
 			string job = TextAt ("Canvas/Job/Job");

@@ -49,15 +49,15 @@ public class SoundAndShareTests : SceneTest {
 	}
 
 	[Fact]
-	public void ShareZeroHandsOverTheHeroTheStoreLineAndTheScreenshot () {
+	public void ShareZeroHandsOverTheHeroTheStoreLineAndANewScreenshot () {
+		string image = Path.Combine (Application.persistentDataPath, "image.png");
+		File.WriteAllText (image, "an earlier share's screenshot");
 		Player.Command ("share 0");
 
 		string hero = "こんな勇者ができたよ！ ボーナス【" + General.bonus + "】　職業【" + TextAt ("Canvas/Job/Job") + "】";
 		Assert.Matches ("^" + Regex.Escape (hero) + " #\\S+$", SharedText ());
 		Assert.Matches ("\nshare url: .*https://play.google.com/store/apps/details\\?id=", Printed.ToString ());
-		string image = Path.Combine (Application.persistentDataPath, "image.png");
-		Assert.Contains ("\nshare image: " + image + "\n", Printed.ToString ());
-		Assert.True (new FileInfo (image).Length > 0);
+		Assert.Contains ("\nshare image: " + image + " (" + new FileInfo (image).Length + " bytes)\n", Printed.ToString ());
 	}
 
 	[Fact]
