@@ -19,8 +19,10 @@ public static class Player {
 	}
 
 	// Starts the game afresh: a new scene, PlayerPrefs read from disk, and the first frames run.
+	// As Unity's player does at launch, it makes the data folder.
 	public static void Load () {
 		PlayerLoop.Reset ();
+		System.IO.Directory.CreateDirectory (Application.persistentDataPath);
 		GameObject canvas = new GameObject ("Canvas");
 		AddTexts (Child (canvas, "bar"), "BonusMax", "BonusMin", "Heros", "Max");
 		GameObject status = Child (canvas, "Status");

@@ -286,12 +286,11 @@ namespace UnityEngine {
 	public static class Application {
 		static string screenshot;
 
-		// PERSISTENT_DATA_PATH moves it, so that tests and tries can use a temporary folder. As in
-		// Unity, the folder is there once asked for.
+		// PERSISTENT_DATA_PATH moves it, so that tests and tries can use a temporary folder.
 		public static string persistentDataPath {
 			get {
-				return Directory.CreateDirectory (Environment.GetEnvironmentVariable ("PERSISTENT_DATA_PATH")
-					?? Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), "hero-roller")).FullName;
+				return Environment.GetEnvironmentVariable ("PERSISTENT_DATA_PATH")
+					?? Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), "hero-roller");
 			}
 		}
 
