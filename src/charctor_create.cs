@@ -72,7 +72,7 @@ public class charctor_create : MonoBehaviour {
 
 		//===============base===============
 		rand_num = Random.Range(0,fs_base.Length);
-		base.gameObject.transform.FindChild("base").GetComponent<Image>().sprite=fs_base[rand_num];
+		gameObject.transform.FindChild("base").GetComponent<Image>().sprite=fs_base[rand_num];
 		// Takes the second character of the base sprite name as the gender label, so every base
 		// sprite name needs at least two characters.
 		item_name = "性別："+fs_base[rand_num].name.Substring(1, 1)+"\n";
@@ -82,95 +82,95 @@ public class charctor_create : MonoBehaviour {
 		//20%の確率で目を装備
 		if(Random.Range(0,100)<=20){
 			rand_num = Random.Range(0,fs_eye.Length);
-			base.gameObject.transform.FindChild("eye").GetComponent<Image>().enabled = true;
-			base.gameObject.transform.FindChild("eye").GetComponent<Image>().sprite=fs_eye[rand_num];
+			gameObject.transform.FindChild("eye").GetComponent<Image>().enabled = true;
+			gameObject.transform.FindChild("eye").GetComponent<Image>().sprite=fs_eye[rand_num];
 			item_name += "E:"+fs_eye[rand_num].name + "\n";
 		}else{
 			// Disabling the layer also clears a part left over from the previous roll, since the
 			// same Image objects are reused on every reroll.
-			base.gameObject.transform.FindChild("eye").GetComponent<Image>().enabled = false;
+			gameObject.transform.FindChild("eye").GetComponent<Image>().enabled = false;
 		}
 
 		//===============ware===============
 		rand_num = Random.Range(0,fs_ware.Length);
-		base.gameObject.transform.FindChild("ware").GetComponent<Image>().sprite=fs_ware[rand_num];
+		gameObject.transform.FindChild("ware").GetComponent<Image>().sprite=fs_ware[rand_num];
 		item_name += "E:"+fs_ware[rand_num].name + "\n";
 
 		//===============add===============
 		//20%の確率でアドオンを装備
 		if(Random.Range(0,100)<=20){
 			rand_num = Random.Range(0,fs_add.Length);
-			base.gameObject.transform.FindChild("add").GetComponent<Image>().sprite=fs_add[rand_num];
-			base.gameObject.transform.FindChild("add").GetComponent<Image>().enabled = true;
+			gameObject.transform.FindChild("add").GetComponent<Image>().sprite=fs_add[rand_num];
+			gameObject.transform.FindChild("add").GetComponent<Image>().enabled = true;
 			item_name += "E:"+fs_add[rand_num].name + "\n";
 			// The overlay is the sprite named after the part with a "$" after it.
 			add_num = System.Array.FindIndex( fs_add_add, s => s.name == fs_add[rand_num].name+"$" );
 			if(add_num >= 0){
-				base.gameObject.transform.FindChild("add/add").GetComponent<Image>().sprite=fs_add_add[add_num];
-				base.gameObject.transform.FindChild("add/add").GetComponent<Image>().enabled = true;
+				gameObject.transform.FindChild("add/add").GetComponent<Image>().sprite=fs_add_add[add_num];
+				gameObject.transform.FindChild("add/add").GetComponent<Image>().enabled = true;
 			}else{
 				// Hides an overlay left from an earlier roll when the new part has none.
-				if(base.gameObject.transform.FindChild("add/add").GetComponent<Image>().enabled)
-					base.gameObject.transform.FindChild("add/add").GetComponent<Image>().enabled = false;
+				if(gameObject.transform.FindChild("add/add").GetComponent<Image>().enabled)
+					gameObject.transform.FindChild("add/add").GetComponent<Image>().enabled = false;
 			}
 		}else{
 			// The overlay is an Image of its own, so it is hidden with its part.
-			base.gameObject.transform.FindChild("add").GetComponent<Image>().enabled = false;
-			base.gameObject.transform.FindChild("add/add").GetComponent<Image>().enabled = false;
+			gameObject.transform.FindChild("add").GetComponent<Image>().enabled = false;
+			gameObject.transform.FindChild("add/add").GetComponent<Image>().enabled = false;
 		}
 		
 		//===============head===============
 		rand_num = Random.Range(0,fs_head.Length);
 		// Head and ware have no chance check, so every hero always wears one of each.
-		base.gameObject.transform.FindChild("head").GetComponent<Image>().sprite=fs_head[rand_num];
+		gameObject.transform.FindChild("head").GetComponent<Image>().sprite=fs_head[rand_num];
 		item_name += "E:"+fs_head[rand_num].name + "\n";
 		add_num = System.Array.FindIndex( fs_head_add, s => s.name == fs_head[rand_num].name+"$" );
 		if(add_num >= 0){
-			base.gameObject.transform.FindChild("head/add").GetComponent<Image>().sprite=fs_head_add[add_num];
-			base.gameObject.transform.FindChild("head/add").GetComponent<Image>().enabled = true;
+			gameObject.transform.FindChild("head/add").GetComponent<Image>().sprite=fs_head_add[add_num];
+			gameObject.transform.FindChild("head/add").GetComponent<Image>().enabled = true;
 		}else{
-			if(base.gameObject.transform.FindChild("head/add").GetComponent<Image>().enabled)
-				base.gameObject.transform.FindChild("head/add").GetComponent<Image>().enabled = false;
+			if(gameObject.transform.FindChild("head/add").GetComponent<Image>().enabled)
+				gameObject.transform.FindChild("head/add").GetComponent<Image>().enabled = false;
 		}
 		
 		//===============head_acce===============
 		//20%の確率でヘッドアクセサリーを装備
 		if(Random.Range(0,100)<=20){
 			rand_num = Random.Range(0,fs_head_acce.Length);
-			base.gameObject.transform.FindChild("head_acce").GetComponent<Image>().enabled = true;
-			base.gameObject.transform.FindChild("head_acce").GetComponent<Image>().sprite=fs_head_acce[rand_num];
+			gameObject.transform.FindChild("head_acce").GetComponent<Image>().enabled = true;
+			gameObject.transform.FindChild("head_acce").GetComponent<Image>().sprite=fs_head_acce[rand_num];
 			item_name += "E:"+fs_head_acce[rand_num].name + "\n";
 			add_num = System.Array.FindIndex( fs_head_acce_add, s => s.name == fs_head_acce[rand_num].name+"$" );
 			if(add_num >= 0){
-				base.gameObject.transform.FindChild("head_acce/add").GetComponent<Image>().sprite=fs_head_acce_add[add_num];
-				base.gameObject.transform.FindChild("head_acce/add").GetComponent<Image>().enabled = true;
+				gameObject.transform.FindChild("head_acce/add").GetComponent<Image>().sprite=fs_head_acce_add[add_num];
+				gameObject.transform.FindChild("head_acce/add").GetComponent<Image>().enabled = true;
 			}else{
-				if(base.gameObject.transform.FindChild("head_acce/add").GetComponent<Image>().enabled)
-					base.gameObject.transform.FindChild("head_acce/add").GetComponent<Image>().enabled = false;
+				if(gameObject.transform.FindChild("head_acce/add").GetComponent<Image>().enabled)
+					gameObject.transform.FindChild("head_acce/add").GetComponent<Image>().enabled = false;
 			}
 		}else{
-			base.gameObject.transform.FindChild("head_acce").GetComponent<Image>().enabled = false;
-			base.gameObject.transform.FindChild("head_acce/add").GetComponent<Image>().enabled = false;
+			gameObject.transform.FindChild("head_acce").GetComponent<Image>().enabled = false;
+			gameObject.transform.FindChild("head_acce/add").GetComponent<Image>().enabled = false;
 		}
 		
 		//===============acce===============
 		//20%の確率でアクセサリーを装備
 		if(Random.Range(0,100)<=20){
 			rand_num = Random.Range(0,fs_acce.Length);
-			base.gameObject.transform.FindChild("acce").GetComponent<Image>().sprite=fs_acce[rand_num];
-			base.gameObject.transform.FindChild("acce").GetComponent<Image>().enabled = true;
+			gameObject.transform.FindChild("acce").GetComponent<Image>().sprite=fs_acce[rand_num];
+			gameObject.transform.FindChild("acce").GetComponent<Image>().enabled = true;
 			item_name += "E:"+fs_acce[rand_num].name + "\n";
 			add_num = System.Array.FindIndex( fs_acce_add, s => s.name == fs_acce[rand_num].name+"$" );
 			if(add_num >= 0){
-				base.gameObject.transform.FindChild("acce/add").GetComponent<Image>().sprite=fs_acce_add[add_num];
-				base.gameObject.transform.FindChild("acce/add").GetComponent<Image>().enabled = true;
+				gameObject.transform.FindChild("acce/add").GetComponent<Image>().sprite=fs_acce_add[add_num];
+				gameObject.transform.FindChild("acce/add").GetComponent<Image>().enabled = true;
 			}else{
-				if(base.gameObject.transform.FindChild("acce/add").GetComponent<Image>().enabled)
-					base.gameObject.transform.FindChild("acce/add").GetComponent<Image>().enabled = false;
+				if(gameObject.transform.FindChild("acce/add").GetComponent<Image>().enabled)
+					gameObject.transform.FindChild("acce/add").GetComponent<Image>().enabled = false;
 			}
 		}else{
-			base.gameObject.transform.FindChild("acce").GetComponent<Image>().enabled = false;
-			base.gameObject.transform.FindChild("acce/add").GetComponent<Image>().enabled = false;
+			gameObject.transform.FindChild("acce").GetComponent<Image>().enabled = false;
+			gameObject.transform.FindChild("acce/add").GetComponent<Image>().enabled = false;
 		}
 
 		// The text lists the gender line first, then one "E:" line for each part that was actually
